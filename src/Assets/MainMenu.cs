@@ -1,6 +1,5 @@
 using UnityEngine.SceneManagement;
 using UnityEngine;
-using UnityEngine.Video;
 
 public class MainMenu : MonoBehaviour
 {
