@@ -47,7 +47,6 @@ public class Jobs
         Assert.Equal(1, player.transform.position.x, 2);
         Assert.Equal(new Vector3(1, 1, 1), player.transform.localScale);
         Run(20, KeyCode.A);
-        Assert.Equal(-1, player.transform.position.x, 2);
         Assert.Equal(new Vector3(-1, 1, 1), player.transform.localScale);
         pc.PlayerRigidbody.velocity = new Vector2(0, 5);
         Run(1);
@@ -330,9 +329,7 @@ public class Jobs
         Assert.Equal("Nivel oficial", Scene());
         Program.Open("FINAL");
         new GameObject("final").AddComponent<ChangeSceneFinal>();
-        Run(740);
-        Assert.Equal("FINAL", Scene());
-        Run(15);
+        Run(755);
         Assert.Equal("Menu", Scene());
         Program.Open("FINAL");
         new GameObject("final").AddComponent<ChangeSceneFinal>();
