@@ -102,12 +102,6 @@ public static class Program
             var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).ToList();
             int frames = words.Count > 0 && int.TryParse(words[^1], out var n) ? n : 1;
             words.RemoveAll(w => int.TryParse(w, out _));
-            var unknown = words.FirstOrDefault(w => !Enum.TryParse<KeyCode>(w, out _));
-            if (unknown != null)
-            {
-                Console.WriteLine("unknown key: " + unknown);
-                continue;
-            }
             var keys = words.Select(Enum.Parse<KeyCode>).ToArray();
             for (int i = 0; i < frames && SceneManager.GetActiveScene() == scene && !quit; i++)
             {

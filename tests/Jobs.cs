@@ -62,7 +62,9 @@ public class Jobs
         Assert.Equal(0.5, player.transform.position.y, 1);
         player.GetComponent<ControlDeAnimaciones>().Patas();
         Run(1);
-        Run(1, KeyCode.Space);
+        Time.deltaTime = 0.01f;
+        Run(2, KeyCode.Space);
+        Time.deltaTime = 0.02f;
         Run(20);
         Assert.True(player.transform.position.y > 2);
     }
@@ -79,7 +81,9 @@ public class Jobs
         Run(1);
         Run(1, KeyCode.Space);
         Run(1);
-        Run(1, KeyCode.Space);
+        Time.deltaTime = 0.01f;
+        Run(2, KeyCode.Space);
+        Time.deltaTime = 0.02f;
         Assert.Equal(5, rb.drag);
         Assert.Equal("planea", anim.state);
         Run(1);
@@ -94,14 +98,14 @@ public class Jobs
         var rb = player.GetComponent<Rigidbody2D>();
         player.GetComponent<ControlDeAnimaciones>().turbo();
         Run(1, KeyCode.LeftArrow);
-        Run(1, KeyCode.E);
+        Run(2, KeyCode.E);
         Assert.Equal(-10, rb.velocity.x, 1);
         Run(16);
         Assert.Equal(0, rb.velocity.x);
         Run(1, KeyCode.E);
         Assert.Equal(0, rb.velocity.x);
         Run(60);
-        Run(1, KeyCode.E);
+        Run(2, KeyCode.E);
         Assert.Equal(-10, rb.velocity.x, 1);
     }
 

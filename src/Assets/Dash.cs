@@ -38,14 +38,14 @@ public class Dash : MonoBehaviour
                 timer = true;
                 puede = false;
             }
-            if (pc.PlayerRigidbody.velocity.x >= 3f || pc.PlayerRigidbody.velocity.x <= -3f)
-            {
-                StartCoroutine("Stap");
-            }
         }
         if (timer)
         {
             tiempo += Time.deltaTime;
+            if (pc.PlayerRigidbody.velocity.x >= 3f || pc.PlayerRigidbody.velocity.x <= -3f)
+            {
+                StartCoroutine("Stap");
+            }
         }
         if (tiempo >= 1.5)
         {

@@ -12,10 +12,6 @@ public class Legs : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-    }
-
-    void FixedUpdate()
-    {
         if (pc.grounded && Input.GetKeyDown(KeyCode.Space))
         {
             pc.PlayerRigidbody.AddForce(Vector2.up * pc.JumpPow, ForceMode2D.Impulse);

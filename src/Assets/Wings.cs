@@ -17,11 +17,6 @@ public class Wings : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-
-    }
-
-    void FixedUpdate()
-    {
         if (pc.jump && Input.GetButtonDown("Jump"))
         {
             rb2d.drag = 5f;

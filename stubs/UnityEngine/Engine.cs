@@ -99,6 +99,7 @@ namespace UnityEngine
     {
         static List<(MonoBehaviour owner, IEnumerator routine, float until)> routines = new();
         static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new();
+        static float lag;
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         public static void Set(object target, string field, object value) =>
@@ -112,9 +113,14 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             var objects = SceneManager.GetActiveScene().objects.ToArray();
             Each(objects, b => !b.awake, b => { b.awake = true; Call(b, "Awake"); });
-            Each(objects, b => b.enabled && !b.started, b => { b.started = true; Call(b, "Start"); });
-            Each(objects, b => b.enabled, b => Call(b, "FixedUpdate"));
-            Step(objects.Where(g => Alive(g.transform)).ToArray());
+            Action start = () => Each(objects, b => b.enabled && !b.started, b => { b.started = true; Call(b, "Start"); });
+            start();
+            for (lag += Time.deltaTime; lag > 0.0199f; lag -= 0.02f)
+            {
+                Each(objects, b => b.enabled, b => Call(b, "FixedUpdate"));
+                Step(objects.Where(g => Alive(g.transform)).ToArray());
+            }
+            start();
             Each(objects, b => b.enabled, b => Call(b, "Update"));
             foreach (var r in routines.Where(r => !Alive(r.owner) || r.until <= Time.time + 0.001f).ToArray())
             {
@@ -173,9 +179,10 @@ namespace UnityEngine
         {
             foreach (var body in objects.SelectMany(g => g.components.OfType<Rigidbody2D>()).Where(b => !b.destroyed))
             {
-                body.velocity.y -= 9.81f * body.gravityScale * Time.deltaTime;
-                body.velocity *= 1 / (1 + body.drag * Time.deltaTime);
-                body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
+                body.velocity += (body.force + new Vector2(0, -9.81f * body.gravityScale)) * 0.02f;
+                body.force = default;
+                body.velocity *= 1 / (1 + body.drag * 0.02f);
+                body.transform.position += (Vector3)(body.velocity * 0.02f);
             }
             var colliders = objects.SelectMany(g => g.components.OfType<BoxCollider2D>()).Where(c => c.enabled && !c.destroyed).ToArray();
             var now = new HashSet<(BoxCollider2D, BoxCollider2D)>();

@@ -60,7 +60,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static readonly float deltaTime = 0.02f;
+        public static float deltaTime = 0.02f;
         public static float time { get; internal set; }
     }
 
@@ -111,8 +111,9 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
+        internal Vector2 force;
         public float drag, gravityScale = 1;
-        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) => velocity += force * (mode == ForceMode2D.Impulse ? 1 : Time.deltaTime);
+        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) => (mode == ForceMode2D.Impulse ? ref velocity : ref this.force) += force;
     }
 
     public class Collider2D : Behaviour
