@@ -6,7 +6,7 @@ public class Ball : MonoBehaviour
     // Variables
     public GameObject tilemapGameObject;
     public Vector2 initialVelocity = new Vector2(1.0f, 10.0f);
-    private UnityEngine.Tilemaps.Tilemap tilemap;
+    private Tilemap tilemap;
 
     // Use this for initialization
     void Start()
@@ -16,7 +16,7 @@ public class Ball : MonoBehaviour
         if (tilemapGameObject != null)
         {
             // Get Tilemap
-            tilemap = tilemapGameObject.GetComponent<UnityEngine.Tilemaps.Tilemap>();
+            tilemap = tilemapGameObject.GetComponent<Tilemap>();
         }
     }
 
