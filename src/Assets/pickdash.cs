@@ -9,7 +9,7 @@ public class pickdash : MonoBehaviour
         if (other.CompareTag("Player"))
         {
             pastilla.SetActive(false);
-        };
+        }
     }
 
     public void reaparece()
