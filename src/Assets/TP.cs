@@ -11,11 +11,11 @@ public class TP : MonoBehaviour
     {
         if (other.gameObject.tag == "Player")
         {
-            StartCoroutine(c());
+            StartCoroutine(Teletransportar());
         }
     }
 
-    IEnumerator c()
+    IEnumerator Teletransportar()
     {
         
         yield return new WaitForSeconds(0.5f);
