@@ -38,7 +38,7 @@ public class Jobs
     static void Move(GameObject player, float x) => player.transform.position = new Vector3(x, 0.5f, 0);
 
     [Fact]
-    public void J1_WalkFacesAndTracksTheGround()
+    public void WalkFacesAndTracksTheGround()
     {
         var player = Player();
         var pc = player.GetComponent<PlayerController>();
@@ -55,7 +55,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J2_JumpOnlyOnceTheFeetAreGot()
+    public void JumpOnlyOnceTheFeetAreGot()
     {
         var player = Player();
         Run(10, KeyCode.Space);
@@ -70,7 +70,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J3_GlideInTheAir()
+    public void GlideInTheAir()
     {
         var player = Player();
         var ca = player.GetComponent<ControlDeAnimaciones>();
@@ -92,7 +92,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J4_DashTheWayItFacesStopsAndWaits()
+    public void DashTheWayItFacesStopsAndWaits()
     {
         var player = Player();
         var rb = player.GetComponent<Rigidbody2D>();
@@ -110,7 +110,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J5_StatuesGivePowersOnceAndOnlyToThePlayer()
+    public void StatuesGivePowersOnceAndOnlyToThePlayer()
     {
         var player = Player();
         var wings = player.GetComponent<Wings>();
@@ -137,7 +137,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J6_BodyPartsAlongTheLevel()
+    public void BodyPartsAlongTheLevel()
     {
         var (player, manos, pies) = Program.Level();
         var anim = player.GetComponent<Animator>();
@@ -157,7 +157,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J7_PushAnimationFollowsTheForm()
+    public void PushAnimationFollowsTheForm()
     {
         var player = Player();
         var ca = player.GetComponent<ControlDeAnimaciones>();
@@ -177,7 +177,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J8_DashPillHidesAndComesBack()
+    public void DashPillHidesAndComesBack()
     {
         var player = Player();
         var pill = Program.Make("pastilla", 0, 0.5f);
@@ -193,7 +193,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J9_HazardTakesTwoAHitAndRespawnsAtZero()
+    public void HazardTakesTwoAHitAndRespawnsAtZero()
     {
         var player = Player();
         var vida = player.GetComponent<playervida>();
@@ -216,7 +216,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J10_WhirlwindsRiseAndEnd()
+    public void WhirlwindsRiseAndEnd()
     {
         Program.Open("Nivel oficial");
         var torbellino = Program.Make("torbellino", 0, 0, 1, 1);
@@ -243,7 +243,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J11_MusicZonePlaysItsClipAndStopsTheOthers()
+    public void MusicZonePlaysItsClipAndStopsTheOthers()
     {
         var player = Player();
         var zonas = Enumerable.Range(0, 4).Select(i => Program.Make("zona" + i, 10 * i, 0.5f)).ToArray();
@@ -269,7 +269,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J12_TutorialSignWhileInside()
+    public void TutorialSignWhileInside()
     {
         var player = Player();
         var tuto = new GameObject("tuto");
@@ -283,7 +283,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J13_TeleportAfterHalfASecond()
+    public void TeleportAfterHalfASecond()
     {
         var player = Player();
         var tp = Program.Make("TP", 0, 0.5f).AddComponent<TP>();
@@ -296,7 +296,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J14_CameraEasesWithinItsBounds()
+    public void CameraEasesWithinItsBounds()
     {
         var player = Player();
         var camara = new GameObject("Main Camera");
@@ -313,7 +313,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J15_SceneFlow()
+    public void SceneFlow()
     {
         bool quit = false;
         Application.quitting += () => quit = true;
@@ -342,7 +342,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J16_Breakout()
+    public void Breakout()
     {
         Program.Open("Creditos");
         var map = new GameObject("Tilemap");
